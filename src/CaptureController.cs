@@ -113,7 +113,7 @@ namespace RecordIt
         private int scrollDeltaY = 0;
         private int _enqueuedFrames = 0;
 
-        public void start(int[] captureDimensions, int[] captureCoordinates, Session sessionManager)
+        public void start(int[] captureDimensions, int[] captureCoordinates, Upload.Session sessionManager)
         {
             Console.WriteLine("start");
             captureAutoClick = false;

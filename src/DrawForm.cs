@@ -23,7 +23,7 @@ namespace RecordIt
 		/// Fixed corner of the rectangle. regNew is the pointer's current position and regOld is
 		/// the corner drawn on the last move.
 		/// </summary>
-		private Point regStart = Point.Empty;
+		protected Point regStart = Point.Empty;
 		private Point regNew = Point.Empty;
 		private Point regOld = Point.Empty;
 		private bool inDrag;
@@ -123,7 +123,7 @@ namespace RecordIt
 	        if (regNew.Y < h)
 	        {
 	            Rectangle r = new Rectangle(x, regNew.Y, 1, regOld.Y - regNew.Y);
-	            g.DrawImage(bmp, r, rectds, GraphicsUnit.Pixel);
+	            g.DrawImage(bmp, r, r, GraphicsUnit.Pixel);
 	        }
 	        if (regNew.X < w)
 	        {
@@ -172,11 +172,6 @@ namespace RecordIt
 	            g.DrawImage(bmp, r, r, GraphicsUnit.Pixel);
 	        }
 		}
-		/// <summary>
-		/// Used only as the source rectangle of the first restore in ClearRegion.
-		/// </summary>
-		public Rectangle rectds { get; set; }
-		
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -220,7 +215,7 @@ namespace RecordIt
 		/// <summary>
 		/// The panel that takes all the mouse input and all the drawing.
 		/// </summary>
-		private System.Windows.Forms.Panel panFill;
+		protected System.Windows.Forms.Panel panFill;
 		private System.ComponentModel.IContainer components;
 	}
 }

@@ -17,7 +17,7 @@ using System.Net;
 
 namespace RecordIt
 {
-    public class NotificationsForm : Form
+    public partial class NotificationsForm : Form
     {
         //-----------------------------------------------------------------
         // VARIABLES

@@ -17,6 +17,7 @@ namespace RecordIt
         {
             InitializeComponent();
             this.Load += new System.EventHandler(PreferencesForm_Load);
+            this.FormClosing += new FormClosingEventHandler(PreferencesForm_FormClosing);
             this.launchCheckbox.CheckedChanged += new System.EventHandler(this.lauchCheckbox_CheckedChanged);
             this.buttonPicker.MouseDown += new System.Windows.Forms.MouseEventHandler(this.showPicker);
             this.helpLabel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.showHelp);

@@ -14,6 +14,8 @@ namespace RecordIt
 		[STAThread]
 		static void Main(string[] args)
     {
+      AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
+      Application.ThreadException += ApplicationThreadException;
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
       if (Environment.OSVersion.Version.Major > 5)                                    // Vista and higher

@@ -264,7 +264,7 @@ namespace RecordIt
         private void WaitToSend(System.Object sender, EventArgs e)
         {
             tmr2.Stop();
-            AppData.response = "OK";
+            AppData.response = "ok";
         }
 
 

@@ -219,7 +219,7 @@ namespace RecordIt {
         Recording_Success();
       }
 
-      if (!string.IsNullOrEmpty(AppData.error) && AppData.error == "error") {
+      if (!string.IsNullOrEmpty(AppData.error) && AppData.error.StartsWith("error")) {
         AppData.error = "";
         this.monitorTimer.Stop();
         Recording_Fail();

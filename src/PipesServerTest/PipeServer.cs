@@ -44,12 +44,11 @@ namespace PipesServerTest
 
                 // Read data and prevent more data from being read
                 byte[] buffer = new byte[255];
-                // The byte count returned is ignored, so a message is cut off after 255 bytes.
-                pipeServer.Read(buffer, 0, 255);
+                // A single read, so a message is cut off after 255 bytes.
+                int length = pipeServer.Read(buffer, 0, 255);
 
-                // Decodes the whole 255-byte buffer. A two-byte message "go" comes through as "go"
-                // followed by 253 NUL characters.
-                string result = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
+                // Decodes only the bytes read, so a two-byte message "go" comes through as "go".
+                string result = System.Text.Encoding.UTF8.GetString(buffer, 0, length);
                 PipeMessage(result);
 
                 // Kill original sever and create new wait server
