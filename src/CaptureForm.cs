@@ -36,6 +36,7 @@ namespace RecordIt
             selectionTimer.Interval = 100;
             selectionTimer.Tick += new EventHandler(FollowSelection);
             selectionTimer.Start();
+            Disposed += (sender, e) => selectionTimer.Dispose();
         }
 
         protected override void OnShown(EventArgs e)

@@ -38,6 +38,7 @@ namespace RecordIt
                 HttpWebResponse response = (HttpWebResponse)requestz.GetResponse();
                 var streamReader = new System.IO.StreamReader(response.GetResponseStream());
                 string data = streamReader.ReadToEnd();
+                response.Close();
                 Console.WriteLine("Response: {0}", data);
 
                 var serializer = new JavaScriptSerializer();
@@ -159,6 +160,7 @@ namespace RecordIt
                 HttpWebResponse response = (HttpWebResponse)request2.GetResponse();
                 var streamReader = new System.IO.StreamReader(response.GetResponseStream());
                 string data = streamReader.ReadToEnd();
+                response.Close();
                 Console.WriteLine("Res: {0}", data);
                 AppData.session = data;
                 startPingSequence();
@@ -211,6 +213,7 @@ namespace RecordIt
                 HttpWebResponse response = (HttpWebResponse)request2.GetResponse();
                 var streamReader = new System.IO.StreamReader(response.GetResponseStream());
                 string data = streamReader.ReadToEnd();
+                response.Close();
                 Console.WriteLine("Res: {0}", data);
 
                 var serializer = new JavaScriptSerializer();

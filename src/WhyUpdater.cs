@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -44,7 +45,14 @@ namespace RecordIt
             if (newest <= Assembly.GetExecutingAssembly().GetName().Version)
                 return false;
 
-            Process.Start(latest["url"]);
+            try
+            {
+                Process.Start(latest["url"]);
+            }
+            catch (Win32Exception e)
+            {
+                Console.WriteLine("Cant open {0}: {1}", latest["url"], e.Message);
+            }
             return true;
         }
     }
