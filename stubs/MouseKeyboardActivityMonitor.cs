@@ -23,8 +23,6 @@ namespace MouseKeyboardActivityMonitor
             : base(buttons, clicks, x, y, delta)
         {
         }
-
-        public bool Handled { get; set; }
     }
 
     public class MouseHookListener : IMessageFilter, IDisposable
