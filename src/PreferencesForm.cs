@@ -52,6 +52,8 @@ namespace RecordIt
 
         private void PreferencesForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall)
+                return;
             this.Hide();
             e.Cancel = true;
         }

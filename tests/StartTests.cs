@@ -21,12 +21,12 @@ namespace RecordIt.Tests
             Settings.Default.Save();
             int reports = Directory.GetFiles(Servers.Data("errors")).Length;
             string[] menuItems = null;
-            bool trayIconShown = false;
+            bool trayIconShown = false, quitEndedTheProgram = true;
 
             Ui.Run(() =>
             {
                 Timer user = new Timer { Interval = 300 };
-                int step = 0;
+                int step = 0, quitStep = 0;
                 user.Tick += (sender, e) =>
                 {
                     if (AppData.UIController == null)
@@ -36,20 +36,29 @@ namespace RecordIt.Tests
                     {
                         trayIconShown = AppData.ni.NotifyIcon.Visible && AppData.ni.Icon != null;
                         menuItems = AppData.ni.NotifyIcon.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text).ToArray();
+                        AppData.menu.prefItem.PerformClick();
+                        AppData.preferences.Close();
                         AppData.notifications.MouseDown += (form, click) => { throw new InvalidOperationException("crash while running"); };
                         Pointer.Click(new Point(640, 400));
                     }
-                    if (Directory.GetFiles(Servers.Data("errors")).Length > reports || step > 50)
+                    else if (quitStep == 0 && (Directory.GetFiles(Servers.Data("errors")).Length > reports || step > 50))
                     {
-                        user.Dispose();
+                        quitStep = step;
                         AppData.menu.item.PerformClick();
+                    }
+                    else if (quitStep > 0 && step > quitStep + 5)
+                    {
+                        quitEndedTheProgram = false;
+                        Application.ExitThread();
                     }
                 };
                 user.Start();
                 typeof(UIController).Assembly.GetType("RecordIt.Program")
                     .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
+                user.Dispose();
             });
 
+            Assert.True(quitEndedTheProgram);
             Assert.True(trayIconShown);
             Assert.Equal(new[] { "Record", "", "Recent Screencasts", "Preferences", "Quit" }, menuItems);
             Assert.Equal(24, Settings.Default.AppId.Length);
