@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using RecordIt.Properties;
 using Xunit;
