@@ -10,6 +10,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Web.Script.Serialization;
+using System.Windows.Forms;
 
 namespace RecordIt
 {
@@ -25,6 +26,12 @@ namespace RecordIt
         public static void SendDataToRunningRecorditInstance(string recorditRequestString)
         {
             new PipesController().SendMessage(recorditRequestString);
+            // The write ends the application once it completes: this start runs until then, or a
+            // second longer when no running copy took the message.
+            Timer noAnswer = new Timer { Interval = 1000 };
+            noAnswer.Tick += (sender, e) => Application.Exit();
+            noAnswer.Start();
+            Application.Run();
         }
 
         public static void ListenToOtherRecorditInstances()

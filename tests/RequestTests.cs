@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -74,13 +75,29 @@ namespace RecordIt.Tests
         [Fact, Trait("process", "own")]
         public void ARequestHandedToTheRunningInstanceIsValidatedThere()
         {
+            const string Request = "recordit://record?mode=norbelio&fps=10";
+            Assert.True(SecondStart(Request).WaitForExit(10000), "a second start that no copy answers must end");
             Ui.Run(() =>
             {
                 UriProtocolHandler.ListenToOtherRecorditInstances();
-                UriProtocolHandler.SendDataToRunningRecorditInstance("recordit://record?mode=norbelio&fps=10");
+                Process secondStart = SecondStart(Request);
                 Ui.WaitFor(() => AppData.appMode == "norbelio");
                 Assert.Equal(10, AppData.uriParamsFps);
+                Assert.True(secondStart.WaitForExit(10000));
             });
+        }
+
+        /// <summary>What Program.Main does when another copy runs, in a process of its own.</summary>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            UriProtocolHandler.SendDataToRunningRecorditInstance(args[0]);
+        }
+
+        private static Process SecondStart(string request)
+        {
+            string arguments = "\"" + typeof(RequestTests).Assembly.Location + "\" \"" + request + "\"";
+            return Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false });
         }
     }
 }

@@ -19,7 +19,7 @@ python3 stubs/server.py --bind 127.0.0.2 --version 9.0.0.0 --no-frame-socket --d
 trap 'kill $xvfb $one $two' EXIT
 sleep 2
 
-tests=tests/bin/Debug/net48/RecordIt.Tests.dll
+tests=tests/bin/Debug/net48/RecordIt.Tests.exe
 run() {
   mono "$runner" "$tests" -noshadow -parallel none "$@" | tee "$RECORDIT_TEST_WORK/log"
   # A test run that ends the process early prints no summary: that is a failure too.
