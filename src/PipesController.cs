@@ -79,8 +79,10 @@ namespace RecordIt
 			catch (Exception ex)
 			{
 				// After any failure in this method, including one thrown by a PipeMessage handler,
-				// listening is not restarted.
+				// the pipe is closed and listening restarts.
 				EventLogger.Log(String.Format("{0}: Error WaitForConnectionCallBack: {1}",randomAppName,ex.Message));
+				((NamedPipeServerStream)iar.AsyncState).Close();
+				ListenForMessages();
 			}
 		}
 

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.IO.Pipes;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,6 +88,27 @@ namespace RecordIt.Tests
                 Assert.Equal(10, AppData.uriParamsFps);
                 Assert.True(secondStart.WaitForExit(10000));
             });
+        }
+
+        [Fact]
+        public void ThePipeTestServerRaisesTheMessageAsWrittenEachTime()
+        {
+            PipesServerTest.PipeServer server = new PipesServerTest.PipeServer();
+            BlockingCollection<string> received = new BlockingCollection<string>();
+            server.PipeMessage += received.Add;
+            server.Listen("recordit-pipe-test");
+            foreach (string message in new[] { "go", "again" })
+            {
+                using (NamedPipeClientStream client = new NamedPipeClientStream(".", "recordit-pipe-test", PipeDirection.Out))
+                {
+                    client.Connect(5000);
+                    byte[] bytes = Encoding.UTF8.GetBytes(message);
+                    client.Write(bytes, 0, bytes.Length);
+                }
+                string got;
+                Assert.True(received.TryTake(out got, 10000));
+                Assert.Equal(message, got);
+            }
         }
 
         /// <summary>What Program.Main does when another copy runs, in a process of its own.</summary>

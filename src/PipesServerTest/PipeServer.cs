@@ -63,6 +63,10 @@ namespace PipesServerTest
             }
             catch
             {
+                // Whatever failed, including a missing or throwing PipeMessage handler, this
+                // connection's pipe is closed and a new one waits, as after a message.
+                ((NamedPipeServerStream)iar.AsyncState).Close();
+                Listen(_pipeName);
             }
         }
     }
