@@ -57,7 +57,7 @@ namespace RecordIt
 
                 // Asynchronously connect, and wait until the signal is passed through to continue:
                 listener.BeginConnect(remoteEP, new AsyncCallback(OnConnectCallback), listener);
-                connected.WaitOne(timeoutInterval * timeoutRetriesLimit);
+                connectionSuccessful = connected.WaitOne(timeoutInterval * timeoutRetriesLimit) && connectionSuccessful;
 
 
                 // Invoke a Connected event (kind of a hack, since the connection is done),
@@ -255,10 +255,12 @@ namespace RecordIt
                 {
                     temp(ex.Message, index);
                 }
+                return;
             }
             catch (ObjectDisposedException)
             {
                 Console.WriteLine("Disposed can't send {0}", index);
+                return;
             }
 
             // Signal the user that the data send has been submitted to through the socket to the server
@@ -274,7 +276,7 @@ namespace RecordIt
             try
             {
                 listener.LingerState = new LingerOption(true, 0);
-                listener.Shutdown(SocketShutdown.Both);
+                try { listener.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                 listener.Close();
                 listener = null;
                 connected.Close();

@@ -43,7 +43,7 @@ namespace RecordIt
                     for (int i = 0; i < 24; i++)
                     {
                         random.GetBytes(buffer);
-                        var x = (int)(BitConverter.ToUInt32(buffer, 0) % 60);
+                        var x = (int)(BitConverter.ToUInt32(buffer, 0) % chars.Length);
                         appid += chars[x];
                     }
                 }

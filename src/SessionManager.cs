@@ -109,9 +109,9 @@ namespace RecordIt
             postData += "content_type=" + content_type + "&";
 
             if(AppData.appMode == "placeit") {
-                postData += "callback=" + AppData.callbackUrl + "&";
-                postData += "encode=" + AppData.encode + "&";
-                postData += "quality=" + AppData.quality + "&";
+                postData += "callback=" + Uri.EscapeDataString(AppData.callbackUrl) + "&";
+                postData += "encode=" + Uri.EscapeDataString(AppData.encode) + "&";
+                postData += "quality=" + Uri.EscapeDataString(AppData.quality) + "&";
             }
 
             postData += "app_id=" + app_id;
@@ -185,8 +185,7 @@ namespace RecordIt
                 else
                 {
                     Console.WriteLine("Finalize retry");
-                    checkForStatus();
-                    return "retry";
+                    return checkForStatus();
                 }
             }
         }

@@ -64,13 +64,13 @@ namespace RecordIt
 
         public void frameTransferComplete(string msg, int frameIndex)
         {
-            AppData.imagesSentTotal++;
-            Console.WriteLine("Frame[{0}] OK, msg {1}", frameIndex, msg);
             if (msg == null || msg == "")
             {
                 frameTransferError("message empty", frameIndex);
                 return;
             }
+            AppData.imagesSentTotal++;
+            Console.WriteLine("Frame[{0}] OK, msg {1}", frameIndex, msg);
             frameList.removeFrameAtIndex(frameIndex);
             if (!AppData.restFallback)
             {

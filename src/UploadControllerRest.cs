@@ -54,6 +54,7 @@ namespace RecordIt
                 Console.WriteLine(">>>> checkSend in");
                 Thread newThread = new Thread(new ThreadStart(tryToUploadNextFrame));
                 newThread.Name = "threadRest";
+                canSend = false;
                 newThread.Start();
             }
 
@@ -156,10 +157,41 @@ namespace RecordIt
             try
             {
                 rs = wr.GetRequestStream();
+
+                bool firstLoop = true;
+                string formdataTemplate = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
+                foreach (string key in nvc.Keys)
+                {
+                    if (firstLoop)
+                    {
+                        rs.Write(beginBoundary, 0, beginBoundary.Length);
+                        firstLoop = false;
+                    }
+                    else
+                        rs.Write(boundarybytes, 0, boundarybytes.Length);
+
+                    string formitem = string.Format(formdataTemplate, key, nvc[key]);
+                    byte[] formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
+                    rs.Write(formitembytes, 0, formitembytes.Length);
+                }
+                rs.Write(boundarybytes, 0, boundarybytes.Length);
+
+                string headerTemplate = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n";
+                string header = string.Format(headerTemplate, paramName, "pngData", contentType);
+
+                byte[] headerbytes = System.Text.Encoding.UTF8.GetBytes(header);
+                rs.Write(headerbytes, 0, headerbytes.Length);
+
+                rs.Write(file, 0, file.Length);
+
+                byte[] trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
+                rs.Write(trailer, 0, trailer.Length);
+                rs.Close();
             }
             catch (Exception ex)
             {
                 Console.WriteLine("+++ httpupload ex:" + ex);
+                wr.Abort();
                 frameToSend.restRetries++;
                 if (frameToSend.restRetries >= 5)
                     AppData.error = "error_retry_limit";
@@ -167,36 +199,6 @@ namespace RecordIt
                 canSend = true;
                 return;
             }
-
-            bool firstLoop = true;
-            string formdataTemplate = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
-            foreach (string key in nvc.Keys)
-            {
-                if (firstLoop)
-                {
-                    rs.Write(beginBoundary, 0, beginBoundary.Length);
-                    firstLoop = false;
-                }
-                else
-                    rs.Write(boundarybytes, 0, boundarybytes.Length);
-
-                string formitem = string.Format(formdataTemplate, key, nvc[key]);
-                byte[] formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
-                rs.Write(formitembytes, 0, formitembytes.Length);
-            }
-            rs.Write(boundarybytes, 0, boundarybytes.Length);
-
-            string headerTemplate = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n";
-            string header = string.Format(headerTemplate, paramName, "pngData", contentType);
-
-            byte[] headerbytes = System.Text.Encoding.UTF8.GetBytes(header);
-            rs.Write(headerbytes, 0, headerbytes.Length);
-
-            rs.Write(file, 0, file.Length);
-
-            byte[] trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
-            rs.Write(trailer, 0, trailer.Length);
-            rs.Close();
 
             WebResponse wresp = null;
             try

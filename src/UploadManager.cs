@@ -19,6 +19,8 @@ namespace RecordIt
             graphics.CopyFromScreen(0, 0, 0, 0, Screen.PrimaryScreen.Bounds.Size);
             graphics.Save();
             imageToByteArray(screenshot);
+            graphics.Dispose();
+            screenshot.Dispose();
             tmr.Interval = 100;
             tmr.Tick += new EventHandler(timerHandler);
             tmr.Start();

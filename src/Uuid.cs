@@ -14,7 +14,7 @@ namespace RecordIt
         {
             Int16 passwordLength = 10;
             Int16 randomNumberHolder;
-            Int16 maximumSize = 60;
+            Int16 maximumSize = 61;
             Int16 minimumSize = 0;
             String chars = "0123456789abcdefhijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
