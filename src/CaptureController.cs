@@ -112,6 +112,15 @@ namespace RecordIt
         public bool clearEventOnNextFrame = false;
         private int scrollDeltaY = 0;
         private int _enqueuedFrames = 0;
+        /// <summary>
+        /// Guards the frame counters and the pointer state, which the capture threads of
+        /// overlapping ticks and the mouse hook share.
+        /// </summary>
+        private readonly object frameLock = new object();
+        /// <summary>
+        /// Capture threads started and not yet done; the session is finalized only once none is left.
+        /// </summary>
+        private int capturesRunning = 0;
 
         public void start(int[] captureDimensions, int[] captureCoordinates, Upload.Session sessionManager)
         {
@@ -183,33 +192,39 @@ namespace RecordIt
         {
             // Any button starts the highlight animation, but only the left button drives
             // primaryPressed.
-            clickAnimation = 3;
-
-            if(e.Button == MouseButtons.Left)
+            lock (frameLock)
             {
-                // Cancels a pending clear from an earlier release so that this new press is not
-                // wiped on the next frame.
-                clearEventOnNextFrame = false;
-                isMousePrimaryPressed = true;
+                clickAnimation = 3;
+
+                if(e.Button == MouseButtons.Left)
+                {
+                    // Cancels a pending clear from an earlier release so that this new press is not
+                    // wiped on the next frame.
+                    clearEventOnNextFrame = false;
+                    isMousePrimaryPressed = true;
+                }
             }
         }
         private void MouseListener_MouseUp(object sender, MouseEventArgs e)
         {
             if(e.Button == MouseButtons.Left)
             {
-                clearEventOnNextFrame = true;
+                lock (frameLock)
+                    clearEventOnNextFrame = true;
             }
         }
         private void MouseListener_MouseScroll(object sender, MouseEventArgs e)
         {
             // Keeps only the latest wheel delta since the last frame rather than summing; each
             // frame resets it to zero after reading it.
-            scrollDeltaY = e.Delta;
+            lock (frameLock)
+                scrollDeltaY = e.Delta;
         }
 
         public void StopCapture()
         {
-            if(gesturesEnabled)
+            // The hook is installed by start whenever a highlight needs it, gestures or not.
+            if(m_mouseListener != null)
             {
                 try
                 {
@@ -289,18 +304,21 @@ namespace RecordIt
                                 // With no click pending, the tinted hud is centred on the pointer;
                                 // during a click it steps through cf5, cf3 and cf1 over three
                                 // frames.
-                                if (clickAnimation == 0)
-                                    g.DrawImage(hudTinted, Cursor.Position.X - coordinates[0] - (hudTinted.Width / 2), Cursor.Position.Y - coordinates[1] - (hudTinted.Height / 2));
-                                else
+                                lock (frameLock)
                                 {
-                                    if (clickAnimation == 3)
-                                        g.DrawImage(cf5Tinted, Cursor.Position.X - coordinates[0] - (cf5Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf5Tinted.Height / 2));
-                                    else if (clickAnimation == 2)
-                                        g.DrawImage(cf3Tinted, Cursor.Position.X - coordinates[0] - (cf3Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf3Tinted.Height / 2));
-                                    else if (clickAnimation == 1)
-                                        g.DrawImage(cf1Tinted, Cursor.Position.X - coordinates[0] - (cf1Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf1Tinted.Height / 2));
+                                    if (clickAnimation == 0)
+                                        g.DrawImage(hudTinted, Cursor.Position.X - coordinates[0] - (hudTinted.Width / 2), Cursor.Position.Y - coordinates[1] - (hudTinted.Height / 2));
+                                    else
+                                    {
+                                        if (clickAnimation == 3)
+                                            g.DrawImage(cf5Tinted, Cursor.Position.X - coordinates[0] - (cf5Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf5Tinted.Height / 2));
+                                        else if (clickAnimation == 2)
+                                            g.DrawImage(cf3Tinted, Cursor.Position.X - coordinates[0] - (cf3Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf3Tinted.Height / 2));
+                                        else if (clickAnimation == 1)
+                                            g.DrawImage(cf1Tinted, Cursor.Position.X - coordinates[0] - (cf1Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf1Tinted.Height / 2));
 
-                                    clickAnimation--;
+                                        clickAnimation--;
+                                    }
                                 }
                                      
                             }
@@ -326,6 +344,7 @@ namespace RecordIt
                             }
                         }
                         g.Save();
+                        g.Dispose();
                     }
                     catch
                     {
@@ -345,29 +364,34 @@ namespace RecordIt
                         encoderParameters.Param[0] = encoderParameter;
 
                         bitmap.Save(ms, jpgEncoder, encoderParameters); 
-                        imagesCaptured++;  
+                        lock (frameLock)
+                        {
+                            imagesCaptured++;  
 
-                        // The frame number is the incremented imagesCaptured, so numbering starts
-                        // at 1; the mouse JSON is read at encode time, not at grab time.
-                        Frame frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput());
-                        scrollDeltaY = 0;
-                        if(clearEventOnNextFrame)
-                        { 
-                            isMousePrimaryPressed = false;
-                            clearEventOnNextFrame = false;
+                            // The frame number is the incremented imagesCaptured, so numbering starts
+                            // at 1; the mouse JSON is read at encode time, not at grab time.
+                            Frame frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput());
+                            scrollDeltaY = 0;
+                            if(clearEventOnNextFrame)
+                            { 
+                                isMousePrimaryPressed = false;
+                                clearEventOnNextFrame = false;
+                            }
+                            // This count, not imagesCaptured, is passed to FinalizeSession.
+                            _enqueuedFrames++;
+                            SM.Enqueue(frame);
                         }
-                        // This count, not imagesCaptured, is passed to FinalizeSession.
-                        _enqueuedFrames++;
-                        SM.Enqueue(frame);
 
                         ms.Close();
                     }
 
                     bitmap.Dispose();
+                    Interlocked.Decrement(ref capturesRunning);
                 };
                 Thread t = new Thread(thr);
 
                 t.Name = "threadCapture";
+                Interlocked.Increment(ref capturesRunning);
                 t.Start();
 
             }
@@ -376,7 +400,10 @@ namespace RecordIt
                 //Stop capture!
                 captureTimer.Stop();
                 // Reached on the first tick after allowCapture turns false, whether that came from
-                // StopCapture or from the frame limit.
+                // StopCapture or from the frame limit. Frames that earlier ticks' threads are still
+                // encoding are enqueued and counted first.
+                while (capturesRunning > 0)
+                    Thread.Sleep(10);
                 SM.FinalizeSession(_enqueuedFrames);
 
 

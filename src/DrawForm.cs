@@ -58,11 +58,12 @@ namespace RecordIt
 				bmp.Dispose();
 				bmp = null;
 			}
-			// Covers start through the last drawn corner, one pixel larger each way so the edge
-			// pixels are included. The true argument also invalidates child controls.
+			// Covers start through the last drawn corner, clamped to the start as DrawRegion draws
+			// it, one pixel larger each way so the edge pixels are included. The true argument also
+			// invalidates child controls.
 			Rectangle refresh = new Rectangle(regStart,
-											new Size(regOld.X - regStart.X + 1,
-													regOld.Y - regStart.Y + 1));
+											new Size(System.Math.Max(regOld.X, regStart.X) - regStart.X + 1,
+													System.Math.Max(regOld.Y, regStart.Y) - regStart.Y + 1));
 			panFill.Invalidate(refresh, true);
 		}
 		void panFill_MouseMove(object sender, MouseEventArgs e)

@@ -120,7 +120,7 @@ namespace RecordIt {
 
 
         // be clever about the way we display it
-        string displayDate = date.ToString("MMMM dd, yyyy H:mm tt");
+        string displayDate = date.ToString("MMMM dd, yyyy h:mm tt");
 
         subitem = new ToolStripMenuItem();
         subitem.AutoSize = true;
@@ -217,14 +217,17 @@ namespace RecordIt {
 
 
       // be clever about the way we display it
-      string displayDate = date.ToString("MMMM dd, yyyy H:mm tt");
+      string displayDate = date.ToString("MMMM dd, yyyy h:mm tt");
 
       subitem = new ToolStripMenuItem();
       subitem.AutoSize = true;
       subitem.Name = sessionId;
       subitem.Click += new EventHandler(Recording_Click);
       subitem.Text = displayDate + " (" + sessionId + ")";
+      subitem.Tag = newRecording;
       recordingsItem.DropDownItems.Add(subitem);
+      subitem.Paint += new PaintEventHandler(subitem_Paint);
+      subitem.MouseMove += new MouseEventHandler(subitem_MouseMove);
 
     }
 

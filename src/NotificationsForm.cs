@@ -57,7 +57,7 @@ namespace RecordIt
         /// </summary>
         String tbPosition;
         /// <summary>
-        /// Counts failed cancel posts; cancelRequest retries while this is below 10.
+        /// Counts a cancel's failed posts; cancelRequest retries while this is below 10.
         /// </summary>
         int cancelRequestTries = 0;
         /// <summary>
@@ -231,7 +231,9 @@ namespace RecordIt
             AppData.appMode = "";
             AppData.highlight = 0;
             AppData.placeitShown = false;
-            cancelRequest();
+            cancelRequestTries = 0;
+            // Posted from a thread of its own, so the program doesn't freeze while it retries.
+            new Thread(cancelRequest).Start();
         }
 
         // sends a message to the server to cancel a highlight request
@@ -273,8 +275,8 @@ namespace RecordIt
             catch (WebException e)
             {
                 Console.WriteLine("Cant Cancel! {0}", e);
-                // The retry is a recursive call. After the tenth failure the count reaches exactly
-                // 10 and the user sees one message box; later failures show nothing.
+                // The retry is a recursive call. The count starts at 0 for each cancel, and after
+                // its tenth failure the user sees one message box.
                 cancelRequestTries++;
                 if (cancelRequestTries < 10)
                 {
@@ -466,10 +468,9 @@ namespace RecordIt
                 int txtWidth    = this.custom_text.Width;
                 if (txtWidth <= 200)
                 {
-                    // The PointR variant is chosen when the space right of the icon exceeds half
-                    // the mid image (134 px). For the wide image below it is chosen when the space
-                    // is under 194 px.
-                    if (this.Width - AppData.iconX > (this.custommid.Width / 2))
+                    // The PointR variant is chosen when the space right of the icon is under half
+                    // the mid image (134 px), as it is under half the wide image (194 px) below.
+                    if (this.Width - AppData.iconX < (this.custommid.Width / 2))
                     {
                         this.notification = this.custommidPointR;
                     }
@@ -564,6 +565,7 @@ namespace RecordIt
             if (fadeOut > 0)
             {
                 this.fadeTimer.Interval          = fadeOut;
+                this.fadeTimer.Tick             -= new EventHandler(this.timeout_Notification);
                 this.fadeTimer.Tick             += new EventHandler(this.timeout_Notification);
                 this.fadeTimer.Start();
             }
@@ -613,6 +615,8 @@ namespace RecordIt
             int timeBetweenSteps    = 500;
             int steps               = 10;
                 
+            // A fade-in still running stops too, so its handler can't go on driving currentStep.
+            fadeInTimer.Stop();
             fadeInTimer             = new System.Windows.Forms.Timer();
             // 500 ms over 10 steps gives a 50 ms tick.
             fadeInTimer.Interval    = (timeBetweenSteps / steps);
@@ -667,6 +671,10 @@ namespace RecordIt
             int timeBetweenSteps    = 250;
             int steps               = 10;          
             // 250 ms over 10 steps gives a 25 ms tick, twice as fast as fade_in.
+            // A fade-out still running stops, and each fade-out ticks on a timer of its own, so
+            // no timer gathers one handler per fade-out.
+            this.fadingTimer.Stop();
+            this.fadingTimer                    = new System.Windows.Forms.Timer();
             this.fadingTimer.Interval           = (timeBetweenSteps / steps);
             this.currentStep                    = 10;
 

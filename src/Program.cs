@@ -20,7 +20,7 @@ namespace RecordIt
       Application.SetCompatibleTextRenderingDefault(false);
       if (Environment.OSVersion.Version.Major > 5)                                    // Vista and higher
       {
-        if (Environment.OSVersion.Version.Minor > 2)
+        if (Environment.OSVersion.Version.Major > 6 || Environment.OSVersion.Version.Minor > 2)  // Windows 8.1 (6.3) and higher
         {
           WinAPI.SetProcessDpiAwareness(WinAPI.PROCESS_DPI_AWARENESS.Process_Per_Monitor_DPI_Aware);
         }

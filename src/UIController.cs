@@ -187,6 +187,7 @@ namespace RecordIt {
       }
 
       this.monitorTimer.Interval = 100;
+      this.monitorTimer.Tick -= new EventHandler(this.Response_Monitor);
       this.monitorTimer.Tick += new EventHandler(this.Response_Monitor);
       this.monitorTimer.Start();
 
@@ -217,12 +218,14 @@ namespace RecordIt {
         AppData.response = "";
         this.monitorTimer.Stop();
         Recording_Success();
+        return;
       }
 
       if (!string.IsNullOrEmpty(AppData.error) && AppData.error.StartsWith("error")) {
         AppData.error = "";
         this.monitorTimer.Stop();
         Recording_Fail();
+        return;
       }
 
       Recording_Status();
@@ -277,7 +280,7 @@ namespace RecordIt {
 
       // conver the timestamp to a DateTime so we can reformat it for grouping display
       DateTime date = DateTime.Parse(timestamp);
-      string displayDate = date.ToString("MMMM dd, yyyy H:mm tt");
+      string displayDate = date.ToString("MMMM dd, yyyy h:mm tt");
 
       // Do we have any recordings yet?
 
@@ -327,6 +330,7 @@ namespace RecordIt {
       sessionManager.Dispose();
 
       this.resetTimer.Interval = 4000;
+      this.resetTimer.Tick -= new EventHandler(this.Reset);
       this.resetTimer.Tick += new EventHandler(this.Reset);
       this.resetTimer.Start();
     }
@@ -371,6 +375,7 @@ namespace RecordIt {
       sessionManager.Dispose();
 
       this.resetTimer.Interval = 4000;
+      this.resetTimer.Tick -= new EventHandler(this.Reset);
       this.resetTimer.Tick += new EventHandler(this.Reset);
       this.resetTimer.Start();
     }

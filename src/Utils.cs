@@ -98,6 +98,8 @@ namespace RecordIt
             int notificationSpinnerCounter = 1;
             currentIcon = iconImage;
 
+            notificationSpinnerTimer.Stop();
+            notificationSpinnerTimer = new Timer();
             notificationSpinnerTimer.Interval = 50;
             notificationSpinnerTimer.Tick += new EventHandler((sender, e) =>
             {
@@ -243,7 +245,7 @@ namespace RecordIt
             if (tbPosition == "Bottom" || tbPosition == "Top")
             {
                 int bottomBarHeight = tb.Location.Y + tb.Size.Height;
-                MessageBox.Show("y: " + tb.Location.Y + ", height: " + tb.Size.Height + ", top: " + tb.Bounds.Top + ", bounds height: " + Screen.PrimaryScreen.Bounds.Size.Height);
+                Console.WriteLine("y: " + tb.Location.Y + ", height: " + tb.Size.Height + ", top: " + tb.Bounds.Top + ", bounds height: " + Screen.PrimaryScreen.Bounds.Size.Height);
                 if (bottomBarHeight >= 24)
                 {
                     return true;
@@ -253,7 +255,7 @@ namespace RecordIt
             if (tbPosition == "Left" || tbPosition == "Right")
             {
                 int leftBarWidth = Screen.PrimaryScreen.Bounds.Size.Width - Screen.PrimaryScreen.WorkingArea.Width;
-                MessageBox.Show("Left: " + leftBarWidth);
+                Console.WriteLine("Left: " + leftBarWidth);
                 if (leftBarWidth >= 24)
                 {
                     return true;

@@ -68,5 +68,32 @@ namespace RecordIt.Tests
                 Assert.True(Directory.Exists(Servers.Data(other)));
             });
         }
+
+        [Fact]
+        public void AnItemAddedWhileRunningCanBeDeletedToo()
+        {
+            string added = new Uuid().id;
+            string recording = "2026-12-03 15:30:00%" + added;
+            Settings.Default.AppId = "app" + new Uuid().id;
+            Settings.Default.recordings = "";
+            Servers.HoldRecording(added, Settings.Default.AppId);
+
+            Ui.Run(() =>
+            {
+                menu = new Menu();
+                menu.Create().Show(new Point(300, 200));
+                Settings.Default.recordings = recording;
+                menu.Add(recording);
+                menu.recordingsItem.ShowDropDown();
+                Ui.Pause(300);
+                ToolStripItem item = menu.recordingsItem.DropDownItems[added];
+
+                ConfirmWhenAsked();
+                Pointer.Click(CloseMark(item));
+                Assert.Equal("", Settings.Default.recordings);
+                Assert.Null(menu.recordingsItem.DropDownItems[added]);
+                Assert.False(Directory.Exists(Servers.Data(added)));
+            });
+        }
     }
 }

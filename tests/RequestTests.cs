@@ -4,7 +4,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.IO.Pipes;
+using System.Net;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,6 +75,43 @@ namespace RecordIt.Tests
                     Ui.WaitFor(() => AppData.appState == "idle");
                 }
             });
+        }
+
+        [Fact]
+        public void CancellingWhileTheServerIsSlowLeavesTheProgramResponsive()
+        {
+            using (HttpListener slowServer = new HttpListener())
+            {
+                slowServer.Prefixes.Add("http://127.0.0.1:8765/");
+                slowServer.Start();
+                string posted = null;
+                Thread answer = new Thread(() =>
+                {
+                    HttpListenerContext context = slowServer.GetContext();
+                    using (StreamReader body = new StreamReader(context.Request.InputStream))
+                        posted = body.ReadToEnd();
+                    Thread.Sleep(3000);
+                    context.Response.Close();
+                });
+                answer.Start();
+                AppData.recorditCancelUrl = "http://127.0.0.1:8765/api/ip/cancel";
+
+                Ui.Run(() =>
+                {
+                    using (StartedController())
+                    {
+                        UriProtocolHandler.ValidateRequestString(Placeit);
+                        Button cancel = (Button)Field(AppData.notifications, "btnCancel");
+                        Ui.WaitFor(() => cancel.Visible);
+                        Stopwatch click = Stopwatch.StartNew();
+                        Pointer.Click(Pointer.Center(cancel));
+                        Assert.True(click.ElapsedMilliseconds < 2000, "the click took " + click.ElapsedMilliseconds + " ms");
+                        Assert.Equal("", AppData.appMode);
+                    }
+                });
+                Assert.True(answer.Join(10000));
+                Assert.Equal("request=" + Uri.EscapeDataString(Placeit), posted);
+            }
         }
 
         [Fact, Trait("process", "own")]

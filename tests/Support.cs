@@ -159,6 +159,7 @@ namespace RecordIt.Tests
             AppData.recorditUrl = "screencasts.example";
             AppData.recorditIp = null;
             AppData.recorditApiUrl = "http://screencasts.example/api/";
+            AppData.recorditCancelUrl = "http://screencasts.example/api/ip/cancel";
             AppData.selection = null;
             AppData.capture = null;
         }
