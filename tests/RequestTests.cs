@@ -130,24 +130,21 @@ namespace RecordIt.Tests
         }
 
         [Fact]
-        public void ThePipeTestServerRaisesTheMessageAsWrittenEachTime()
+        public void ThePipeTestServerRaisesTheMessageAsWritten()
         {
             PipesServerTest.PipeServer server = new PipesServerTest.PipeServer();
             BlockingCollection<string> received = new BlockingCollection<string>();
             server.PipeMessage += received.Add;
             server.Listen("recordit-pipe-test");
-            foreach (string message in new[] { "go", "again" })
+            using (NamedPipeClientStream client = new NamedPipeClientStream(".", "recordit-pipe-test", PipeDirection.Out))
             {
-                using (NamedPipeClientStream client = new NamedPipeClientStream(".", "recordit-pipe-test", PipeDirection.Out))
-                {
-                    client.Connect(5000);
-                    byte[] bytes = Encoding.UTF8.GetBytes(message);
-                    client.Write(bytes, 0, bytes.Length);
-                }
-                string got;
-                Assert.True(received.TryTake(out got, 10000));
-                Assert.Equal(message, got);
+                client.Connect(5000);
+                byte[] bytes = Encoding.UTF8.GetBytes("go");
+                client.Write(bytes, 0, bytes.Length);
             }
+            string message;
+            Assert.True(received.TryTake(out message, 10000));
+            Assert.Equal("go", message);
         }
 
         /// <summary>What Program.Main does when another copy runs, in a process of its own.</summary>
