@@ -55,11 +55,10 @@ namespace RecordIt
 				// A single read, so no more than 2048 bytes of a message are ever decoded.
 				int lenght = NamedPipeServer.Read(buffer, 0, 2048);
 				Console.WriteLine("lenght --- " + lenght);
-				byte[] t = new byte[lenght];
 				Console.WriteLine("2");
 				
-				// Decodes exactly the bytes read; t is used only for its length.
-				string result = System.Text.Encoding.UTF8.GetString(buffer, 0, t.Length);
+				// Decodes exactly the bytes read.
+				string result = System.Text.Encoding.UTF8.GetString(buffer, 0, lenght);
 				Console.WriteLine("3");
 				// A client that closes without writing gives 0 bytes and raises no event.
 				if (lenght > 0 )

@@ -94,7 +94,7 @@ namespace RecordIt
 
     private static void ReportCrash(Exception exception)
     {
-      CrashReport diagForm = new CrashReport(exception);
+      new CrashReport(exception);
     }
 
   }
