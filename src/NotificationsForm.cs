@@ -651,7 +651,7 @@ namespace RecordIt
                         // The spinner is centred vertically on the balloon and placed 43 px in.
                         // For the 51 px processing image and 16 px spinner that is (51-16)/2 = 17
                         // px below its top.
-                        spinner.Top         = (int)((notification.Height - spinner.Height)/2) + notification.Top;
+                        spinner.Top         = (notification.Height - spinner.Height)/2 + notification.Top;
                         spinner.Left        = notification.Left + 43;
 
                         AppData.spinnerNotification  = spinner;
