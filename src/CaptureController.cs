@@ -303,19 +303,21 @@ namespace RecordIt
                             {
                                 // With no click pending, the tinted hud is centred on the pointer;
                                 // during a click it steps through cf5, cf3 and cf1 over three
-                                // frames.
+                                // frames. The pointer is read before the lock, as each read queries the
+                                // display.
+                                Point pointer = Cursor.Position;
                                 lock (frameLock)
                                 {
                                     if (clickAnimation == 0)
-                                        g.DrawImage(hudTinted, Cursor.Position.X - coordinates[0] - (hudTinted.Width / 2), Cursor.Position.Y - coordinates[1] - (hudTinted.Height / 2));
+                                        g.DrawImage(hudTinted, pointer.X - coordinates[0] - (hudTinted.Width / 2), pointer.Y - coordinates[1] - (hudTinted.Height / 2));
                                     else
                                     {
                                         if (clickAnimation == 3)
-                                            g.DrawImage(cf5Tinted, Cursor.Position.X - coordinates[0] - (cf5Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf5Tinted.Height / 2));
+                                            g.DrawImage(cf5Tinted, pointer.X - coordinates[0] - (cf5Tinted.Width / 2), pointer.Y - coordinates[1] - (cf5Tinted.Height / 2));
                                         else if (clickAnimation == 2)
-                                            g.DrawImage(cf3Tinted, Cursor.Position.X - coordinates[0] - (cf3Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf3Tinted.Height / 2));
+                                            g.DrawImage(cf3Tinted, pointer.X - coordinates[0] - (cf3Tinted.Width / 2), pointer.Y - coordinates[1] - (cf3Tinted.Height / 2));
                                         else if (clickAnimation == 1)
-                                            g.DrawImage(cf1Tinted, Cursor.Position.X - coordinates[0] - (cf1Tinted.Width / 2), Cursor.Position.Y - coordinates[1] - (cf1Tinted.Height / 2));
+                                            g.DrawImage(cf1Tinted, pointer.X - coordinates[0] - (cf1Tinted.Width / 2), pointer.Y - coordinates[1] - (cf1Tinted.Height / 2));
 
                                         clickAnimation--;
                                     }
@@ -364,13 +366,14 @@ namespace RecordIt
                         encoderParameters.Param[0] = encoderParameter;
 
                         bitmap.Save(ms, jpgEncoder, encoderParameters); 
+                        Point position = System.Windows.Forms.Cursor.Position;
                         lock (frameLock)
                         {
                             imagesCaptured++;  
 
                             // The frame number is the incremented imagesCaptured, so numbering starts
                             // at 1; the mouse JSON is read at encode time, not at grab time.
-                            Frame frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput());
+                            Frame frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput(position));
                             scrollDeltaY = 0;
                             if(clearEventOnNextFrame)
                             { 
@@ -429,12 +432,12 @@ namespace RecordIt
         }
 
 
-        private string CaptureMouseInput()
+        private string CaptureMouseInput(Point position)
         {
             // For example, a pointer at (500, 300) with a region origin of (100, 50) gives x 400
             // and y 250; the values go negative when the pointer is left of or above the region.
-            int x = System.Windows.Forms.Cursor.Position.X-coordinates[0];
-            int y = System.Windows.Forms.Cursor.Position.Y-coordinates[1];
+            int x = position.X-coordinates[0];
+            int y = position.Y-coordinates[1];
 
             // Builds the JSON by hand with scrollDeltaX always 0; the bool prints as lowercase
             // true or false to match JSON literals.
