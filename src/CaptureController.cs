@@ -367,13 +367,14 @@ namespace RecordIt
 
                         bitmap.Save(ms, jpgEncoder, encoderParameters); 
                         Point position = System.Windows.Forms.Cursor.Position;
+                        Frame frame;
                         lock (frameLock)
                         {
                             imagesCaptured++;  
 
                             // The frame number is the incremented imagesCaptured, so numbering starts
                             // at 1; the mouse JSON is read at encode time, not at grab time.
-                            Frame frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput(position));
+                            frame = new Frame(imagesCaptured, ms.ToArray(), CaptureMouseInput(position));
                             scrollDeltaY = 0;
                             if(clearEventOnNextFrame)
                             { 
@@ -382,8 +383,8 @@ namespace RecordIt
                             }
                             // This count, not imagesCaptured, is passed to FinalizeSession.
                             _enqueuedFrames++;
-                            SM.Enqueue(frame);
                         }
+                        SM.Enqueue(frame);
 
                         ms.Close();
                     }
